@@ -1,0 +1,79 @@
+using RECON_DAL.Entities;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Utils;
+
+namespace RECON_BL
+{
+    public class courts_RECON_BL
+    {
+        bdRECONDIGSELDAVIOIMAEntities dbEntitie;
+        public courts_RECON_BL()
+        {
+            dbEntitie = new bdRECONDIGSELDAVIOIMAEntities();
+        }
+
+        public IEnumerable<caCourts> caCourtsAll(int? skip = null, int? take = null, string filter = null)
+        {
+            return dbEntitie.spGgetCourts(skip, take, filter).ToList().DoItWithGenericsList<spGgetCourts_Result, caCourts>();
+        }
+
+        public IEnumerable<RECON_DAL.Models.caCourtResponseModel_RECON_DAL> all(int? skip = null, int? take = null, string filter = null)
+        {
+            return caCourtsAll(skip, take, filter).ToList().DoItWithGenericsList<caCourts, RECON_DAL.Models.caCourtResponseModel_RECON_DAL>();
+        }
+
+        public IEnumerable<caCourts> caCourtsById(int id)
+        {
+            return dbEntitie.caCourts.Where(qry => qry.id == id).ToList();
+        }
+
+        public IEnumerable<RECON_DAL.Models.caCourtResponseModel_RECON_DAL> byId(int id)
+        {
+            return caCourtsById(id).ToList().DoItWithGenericsList<caCourts, RECON_DAL.Models.caCourtResponseModel_RECON_DAL>();
+        }
+
+        public IEnumerable<caCourts> caCourtsQry(System.Linq.Expressions.Expression<Func<caCourts, bool>> filter = null, int? skip = null, int? take = null)
+        {
+            if (skip.HasValue && take.HasValue)
+                return dbEntitie.caCourts.Where(filter).OrderBy(ob => ob.id).Skip(skip.Value).Take(take.Value).ToList();
+            else if (skip.HasValue)
+                return dbEntitie.caCourts.Where(filter).OrderBy(ob => ob.id).Skip(skip.Value);
+            else if (take.HasValue)
+                return dbEntitie.caCourts.Where(filter).OrderBy(ob => ob.id).Take(take.Value).ToList();
+            else
+                return dbEntitie.caCourts.Where(filter).OrderBy(ob => ob.id).ToList();
+        }
+
+        public IEnumerable<RECON_DAL.Models.caCourtResponseModel_RECON_DAL> qry(System.Linq.Expressions.Expression<Func<caCourts, bool>> filter = null, int? skip = null, int? take = null)
+        {
+            return caCourtsQry(filter, skip, take).ToList().DoItWithGenericsList<caCourts, RECON_DAL.Models.caCourtResponseModel_RECON_DAL>();
+        }
+
+        public RECON_DAL.Models.caCourtResponseModel_RECON_DAL insert(RECON_DAL.Models.caCourtInsertModel_RECON_DAL item)
+        {
+            var oox = item.DoItWithGenerics<RECON_DAL.Models.caCourtInsertModel_RECON_DAL, caCourts>(true);
+            if (caCourtsQry(qry => qry.descrip.Equals(item.descrip)).Any())
+                throw new Exception($"El registro [ {oox.descrip} ] ya se encuentra");
+
+            oox.fIns = DateTime.Now;
+            dbEntitie.caCourts.Add(oox);
+            dbEntitie.SaveChanges();
+            return oox.DoItWithGenerics<caCourts, RECON_DAL.Models.caCourtResponseModel_RECON_DAL>();
+        }
+
+        public RECON_DAL.Models.caCourtResponseModel_RECON_DAL update(RECON_DAL.Models.caCourtUpdateModel_RECON_DAL item)
+        {
+            var oox = caCourtsQry(qry => qry.id == item.id.Value).FirstOrDefault();
+            if (oox == null)
+                throw new Exception($"Registro con el id [ {item.id} ] no encontrado");
+            oox.descrip = item.descrip;
+            oox.fAct = DateTime.Now;
+            dbEntitie.caCourts.Attach(oox);
+            dbEntitie.Entry(oox).State = System.Data.Entity.EntityState.Modified;
+            dbEntitie.SaveChanges();
+            return oox.DoItWithGenerics<caCourts, RECON_DAL.Models.caCourtResponseModel_RECON_DAL>();
+        }
+    }
+}
