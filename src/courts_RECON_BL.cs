@@ -8,10 +8,10 @@ namespace RECON_BL
 {
     public class courts_RECON_BL
     {
-        bdRECONDIGSELDAVIOIMAEntities dbEntitie;
+        bdRECONDIGPRESCOLIMAEntities dbEntitie;
         public courts_RECON_BL()
         {
-            dbEntitie = new bdRECONDIGSELDAVIOIMAEntities();
+            dbEntitie = new bdRECONDIGPRESCOLIMAEntities();
         }
 
         public IEnumerable<caCourts> caCourtsAll(int? skip = null, int? take = null, string filter = null)

@@ -75,7 +75,7 @@ namespace RECON_BL
         /// </summary>
         /// <param name="filter">filtro para la consulta</param>
         /// <returns>IEnumerable response model LIST DAL LAYOUT</returns>
-        public IEnumerable<Mod.caCrimeResponseModel_RECON_DAL> qry(System.Linq.Expressions.Expression<Func<caCrimes, bool>> filter = null, int? skip = null, int? take = null) => Utils.parseModel.DoItWithGenericsList<Res.caCrimes,Mod.caCrimeResponseModel_RECON_DAL>(caCrimesQry(filter,skip,take).ToList(),false);
+        public IEnumerable<Mod.caCrimeDataResponseModel_RECON_DAL> qry(System.Linq.Expressions.Expression<Func<caCrimes, bool>> filter = null, int? skip = null, int? take = null) => Utils.parseModel.DoItWithGenericsList<Res.caCrimes,Mod.caCrimeDataResponseModel_RECON_DAL>(caCrimesQry(filter,skip,take).ToList(),false);
 
         /// <summary>
         /// Metodo de inserción de datos a la bd de catálogos de delitos

@@ -8,10 +8,10 @@ namespace RECON_BL
 {
     public class freedoms_RECON_BL
     {
-        bdRECONDIGSELDAVIOIMAEntities dbEntitie;
+        bdRECONDIGPRESCOLIMAEntities dbEntitie;
         public freedoms_RECON_BL()
         {
-            dbEntitie = new bdRECONDIGSELDAVIOIMAEntities();
+            dbEntitie = new bdRECONDIGPRESCOLIMAEntities();
         }
 
         public IEnumerable<caFreedoms> caFreedomsAll(int? skip = null, int? take = null, string filter = null)

@@ -8,10 +8,10 @@ namespace RECON_BL
 {
     public class roles_RECON_BL
     {
-        bdRECONDIGSELDAVIOIMAEntities dbEntitie;
+        bdRECONDIGPRESCOLIMAEntities dbEntitie;
         public roles_RECON_BL()
         {
-            dbEntitie = new bdRECONDIGSELDAVIOIMAEntities();
+            dbEntitie = new bdRECONDIGPRESCOLIMAEntities();
         }
 
         //BL

@@ -1,0 +1,8 @@
+namespace RECON_DAL.Models
+{
+    public class caExpedientJurisdictionResponseModel_RECON_DAL
+    {
+        public int id { get; set; }
+        public string descrip { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace RECON_DAL.Models
+{
+    public class caExpedientResponseModel_RECON_DAL
+    {
+        public int id { get; set; }
+        public DateTime fIns { get; set; }
+        public DateTime? fAct { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace RECON_DAL.Models
+{
+    public class caRoomUpdateModel_RECON_DAL : keyValueCatalogBaseUpdateResponseModel_RECON_DAL
+    {
+    }
+}
