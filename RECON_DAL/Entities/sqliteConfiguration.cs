@@ -16,6 +16,7 @@ namespace RECON_DAL.Entities
             SetProviderFactory("System.Data.SQLite", SQLiteFactory.Instance);
             SetProviderFactory("System.Data.SQLite.EF6", SQLiteProviderFactory.Instance);
             SetProviderServices("System.Data.SQLite", (DbProviderServices)SQLiteProviderFactory.Instance.GetService(typeof(DbProviderServices)));
+            AddInterceptor(new sqliteOffsetInterceptor());
         }
     }
 }
