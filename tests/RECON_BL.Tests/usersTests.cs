@@ -68,26 +68,27 @@ namespace RECON_BL.Tests
         [Fact]
         public void listAndFindGiveEachUserWithPersonAndRoles()
         {
-            var user = insert("fabian", 1, 2);
-            insert("gloria", 2);
+            var user = insert("listado.uno", 1, 2);
+            insert("listado.dos", 2);
 
-            var listed = users.all(null, null, "fabian").Single();
+            // Paging counts users, not their rows of roles.
+            var listed = users.all(null, 1, "listado").Single();
             Assert.Equal(user.id, listed.id);
             Assert.Equal("PEPJ850101HCMRRN09", listed.person.curp);
             Assert.Equal(2, listed.roles.Count);
-            Assert.Equal(2, users.all(null, 2, null).Count());
-            Assert.Equal(2, users.caUsersAll(null, null, "pepj850101").Count(item => item.username == "fabian" || item.username == "gloria"));
+            Assert.Equal("listado.dos", users.all(1, 5, "listado").Single().username);
+            Assert.Equal(2, users.caUsersAll(null, null, "pepj850101").Count(item => item.username.StartsWith("listado")));
 
             // A new instance, as the caller makes one a request: the inserting one tracks the
             // plain entity it added, without its person loaded.
             var found = new users_RECON_BL().byId(user.id);
-            Assert.Equal("fabian", found.username);
+            Assert.Equal("listado.uno", found.username);
             Assert.Equal(4, found.idDepto);
             Assert.Equal("JUAN", found.person.nombres);
             Assert.Equal(new[] { 1, 2 }, found.roles.Select(role => role.id).OrderBy(id => id));
-            Assert.Equal("fabian", users.caUsersById(user.id).Single().username);
-            Assert.Equal(user.id, users.qry(qry => qry.username == "fabian").Single().id);
-            Assert.Single(users.caUsersQry(qry => qry.username == "gloria"));
+            Assert.Equal("listado.uno", users.caUsersById(user.id).Single().username);
+            Assert.Equal(user.id, users.qry(qry => qry.username == "listado.uno").Single().id);
+            Assert.Single(users.caUsersQry(qry => qry.username == "listado.dos"));
         }
 
         [Fact]
