@@ -14,7 +14,6 @@ namespace RECON_DAL.Entities
         public sqliteConfiguration()
         {
             SetProviderFactory("System.Data.SQLite", SQLiteFactory.Instance);
-            SetProviderFactory("System.Data.SQLite.EF6", SQLiteProviderFactory.Instance);
             SetProviderServices("System.Data.SQLite", (DbProviderServices)SQLiteProviderFactory.Instance.GetService(typeof(DbProviderServices)));
             AddInterceptor(new sqliteOffsetInterceptor());
         }
