@@ -36,6 +36,8 @@ namespace RECON_BL
 
         public IEnumerable<caCourts> caCourtsQry(System.Linq.Expressions.Expression<Func<caCourts, bool>> filter = null, int? skip = null, int? take = null)
         {
+            if (filter == null)
+                filter = ob => true;
             if (skip.HasValue && take.HasValue)
                 return dbEntitie.caCourts.Where(filter).OrderBy(ob => ob.id).Skip(skip.Value).Take(take.Value).ToList();
             else if (skip.HasValue)
@@ -54,7 +56,7 @@ namespace RECON_BL
         public RECON_DAL.Models.caCourtResponseModel_RECON_DAL insert(RECON_DAL.Models.caCourtInsertModel_RECON_DAL item)
         {
             var oox = item.DoItWithGenerics<RECON_DAL.Models.caCourtInsertModel_RECON_DAL, caCourts>(true);
-            if (caCourtsQry(qry => qry.descrip.Equals(item.descrip)).Any())
+            if (caCourtsQry(qry => qry.descrip.Equals(oox.descrip)).Any())
                 throw new Exception($"El registro [ {oox.descrip} ] ya se encuentra");
 
             oox.fIns = DateTime.Now;

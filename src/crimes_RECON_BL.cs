@@ -58,6 +58,8 @@ namespace RECON_BL
             };
 
         public IEnumerable<Res.caCrimes> caCrimesQry(System.Linq.Expressions.Expression<Func<caCrimes, bool>> filter = null, int? skip = null, int? take = null) {
+            if (filter == null)
+                filter = ob => true;
             // Every branch orders by id first, because Skip and Take on an unordered Entity
             // Framework query fail at run time.
             if (skip != null && take != null)
@@ -86,7 +88,7 @@ namespace RECON_BL
             Res.caCrimes model = Utils.parseModel.DoItWithGenerics<Mod.caCrimeInsertModel_RECON_DAL, Res.caCrimes> (item, true);
             // Descriptions act as unique keys; an existing one with the same text rejects the
             // insert before anything is saved.
-            if (caCrimesQry(qry => qry.descrip.Equals(item.descrip)).Any ())
+            if (caCrimesQry(qry => qry.descrip.Equals(model.descrip)).Any ())
                 throw new Exception (string.Format ("El registro [ {0} ] ya se encuentra", model.descrip));
             model.fIns = DateTime.Now;
             dbEntitie.caCrimes.Add (model);

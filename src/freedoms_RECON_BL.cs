@@ -36,6 +36,8 @@ namespace RECON_BL
 
         public IEnumerable<caFreedoms> caFreedomsQry(System.Linq.Expressions.Expression<Func<caFreedoms, bool>> filter = null, int? skip = null, int? take = null)
         {
+            if (filter == null)
+                filter = ob => true;
             if (skip.HasValue && take.HasValue)
                 return dbEntitie.caFreedoms.Where(filter).OrderBy(ob => ob.id).Skip(skip.Value).Take(take.Value).ToList();
             else if (skip.HasValue)
@@ -54,7 +56,7 @@ namespace RECON_BL
         public RECON_DAL.Models.caFreedomResponseModel_RECON_DAL insert(RECON_DAL.Models.caFreedomInsertModel_RECON_DAL item)
         {
             var oox = item.DoItWithGenerics<RECON_DAL.Models.caFreedomInsertModel_RECON_DAL, caFreedoms>(true);
-            if (caFreedomsQry(qry => qry.descrip.Equals(item.descrip)).Any())
+            if (caFreedomsQry(qry => qry.descrip.Equals(oox.descrip)).Any())
                 throw new Exception($"El registro [ {oox.descrip} ] ya se encuentra");
 
             oox.fIns = DateTime.Now;

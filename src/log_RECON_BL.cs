@@ -14,7 +14,7 @@ namespace RECON_BL {
     public class log_RECON_BL {
         public IEnumerable<Res.tblLog> all() => new bdRECONDIGPRESCOLIMAEntities ().tblLog;
         public IEnumerable<Res.tblLog> byId(string uId) => new bdRECONDIGPRESCOLIMAEntities ().tblLog.Where(qry => qry.uId.ToString().Equals(uId));
-        public IEnumerable<Res.tblLog> qry(System.Linq.Expressions.Expression<Func<Res.tblLog, bool>> filter = null) => new bdRECONDIGPRESCOLIMAEntities().tblLog.Where(filter);
+        public IEnumerable<Res.tblLog> qry(System.Linq.Expressions.Expression<Func<Res.tblLog, bool>> filter = null) => new bdRECONDIGPRESCOLIMAEntities().tblLog.Where(filter ?? (qry => true));
         public Res.tblLog insert(Res.tblLog item) {
             new bdRECONDIGPRESCOLIMAEntities () {
                 // The collection initializer adds the item to the new context's set, so

@@ -41,6 +41,8 @@ namespace RECON_BL {
         public IEnumerable<Mod.caPersonResponseModel_RECON_DAL> byId(int id) => Utils.parseModel.DoItWithGenericsList<Res.caPersons,Mod.caPersonResponseModel_RECON_DAL>(caPersonsById(id).ToList(), false);
 
         public IEnumerable<Res.caPersons> caPersonsQry(System.Linq.Expressions.Expression<Func<caPersons, bool>> filter = null, int? skip = null, int? take = null) {
+            if (filter == null)
+                filter = ob => true;
             // Every branch orders by id first, because Skip and Take on an unordered Entity
             // Framework query fail at run time.
             if (skip != null && take != null)
@@ -84,8 +86,8 @@ namespace RECON_BL {
             model.primerApellido = c.apellido1;
             model.segundoApellido = c.apellido2;
             model.nombres = c.nombres;
-            // Mail is lower-cased on insert, so a null mail throws here before anything is saved.
-            model.mail = model.mail.ToLower();
+            // Mail is lower-cased on insert; a person may have none.
+            model.mail = model.mail?.ToLower();
             model.fIns = DateTime.Now;
             dbEntitie.caPersons.Add(model);
             dbEntitie.SaveChanges();

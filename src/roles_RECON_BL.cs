@@ -41,6 +41,8 @@ namespace RECON_BL
         //BL
         public IEnumerable<caRoles> caRolesQry(System.Linq.Expressions.Expression<Func<caRoles, bool>> filter = null, int? skip = null, int? take = null)
         {
+            if (filter == null)
+                filter = ob => true;
             if (skip.HasValue && take.HasValue)
                 return dbEntitie.caRoles.Where(filter).OrderBy(ob => ob.id).Skip(skip.Value).Take(take.Value).ToList();
             else if (skip.HasValue)

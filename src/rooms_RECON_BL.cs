@@ -93,13 +93,12 @@ namespace RECON_BL
             )
         {
 
-            // The duplicate check compares on item.descrip, while the error message reports the
-            // mapped _bl.descrip.
+            // The duplicate check and the error message both use the mapped _bl.descrip.
             caRooms _bl = Utils.parseModel.DoItWithGenerics<caRoomInsertModel_RECON_DAL, caRooms>(item, true);
 
             // Any existing room with the same name blocks the insert before anything is added to
             // the context.
-            if (caRoomsQry(qry => qry.descrip.Equals(item.descrip)).Any())
+            if (caRoomsQry(qry => qry.descrip.Equals(_bl.descrip)).Any())
             {
                 throw new Exception(string.Format("El registro [ {0} ] ya se encuentra", _bl.descrip));
             }

@@ -73,6 +73,10 @@ namespace RECON_BL
         public caUserResponseModel_RECON_DAL byId(int id)
         {
             var qry = caUsersById(id).FirstOrDefault();
+            if (qry == null)
+            {
+                return null;
+            }
             var model = new caUserResponseModel_RECON_DAL
             {
                 id = qry.id,
@@ -115,6 +119,10 @@ namespace RECON_BL
 
         public IEnumerable<caUsers> caUsersQry(Expression<Func<caUsers, bool>> filter = null, int? skip = null, int? take = null)
         {
+            if (filter == null)
+            {
+                filter = ob => true;
+            }
             if (skip.HasValue && take.HasValue)
             {
                 return dbEntitie.caUsers.Where(filter).OrderBy(ob => ob.id).Skip(skip.Value).Take(take.Value).ToList();

@@ -20,6 +20,7 @@ namespace RECON_BL.Tests
             Assert.Equal("CAPTURISTA", roles.all(1, 1).Single().role);
             Assert.Equal("ADMINISTRADOR", roles.byId(1).Single().role);
             Assert.Equal(2, roles.qry(qry => qry.role.StartsWith("CAP")).Single().id);
+            Assert.Equal(2, roles.qry().Count());
         }
 
         [Fact]
@@ -32,7 +33,8 @@ namespace RECON_BL.Tests
             Assert.Equal(court.id, courts.all(null, null, "primero penal").Single().id);
             Assert.Equal(court.descrip, courts.byId(court.id).Single().descrip);
             Assert.Equal(court.id, courts.qry(qry => qry.descrip == "JUZGADO PRIMERO PENAL").Single().id);
-            Assert.Contains("ya se encuentra", Assert.Throws<Exception>(() => courts.insert(new caCourtInsertModel_RECON_DAL { descrip = "Juzgado Primero Penal" })).Message);
+            Assert.Contains(courts.qry(), item => item.id == court.id);
+            Assert.Contains("ya se encuentra", Assert.Throws<Exception>(() => courts.insert(new caCourtInsertModel_RECON_DAL { descrip = " Juzgado Primero Penal " })).Message);
 
             Assert.Equal("JUZGADO SEGUNDO PENAL", courts.update(new caCourtUpdateModel_RECON_DAL { id = court.id, descrip = "JUZGADO SEGUNDO PENAL" }).descrip);
             Assert.Equal("JUZGADO SEGUNDO PENAL", new courts_RECON_BL().byId(court.id).Single().descrip);
@@ -58,7 +60,8 @@ namespace RECON_BL.Tests
             var row = crimes.qry(qry => qry.descrip == "FRAUDE").Single();
             Assert.True(row.id > 0);
             Assert.Equal("FRAUDE", row.descrip);
-            Assert.Contains("ya se encuentra", Assert.Throws<Exception>(() => crimes.insert(new caCrimeInsertModel_RECON_DAL { descrip = "Fraude" })).Message);
+            Assert.Contains(crimes.qry(), item => item.id == robo.id);
+            Assert.Contains("ya se encuentra", Assert.Throws<Exception>(() => crimes.insert(new caCrimeInsertModel_RECON_DAL { descrip = "Fraude " })).Message);
 
             Assert.Equal("ROBO", crimes.update(new caCrimeUpdateModel_RECON_DAL { id = robo.id, descrip = "ROBO" }).descrip);
             Assert.Contains("no encontrado", Assert.Throws<Exception>(() => crimes.update(new caCrimeUpdateModel_RECON_DAL { id = 999, descrip = "X" })).Message);
@@ -73,7 +76,8 @@ namespace RECON_BL.Tests
             Assert.Equal(freedom.id, freedoms.all(null, null, "condic").Single().id);
             Assert.Equal("CONDICIONAL", freedoms.byId(freedom.id).Single().descrip);
             Assert.Single(freedoms.qry(qry => qry.id == freedom.id));
-            Assert.Contains("ya se encuentra", Assert.Throws<Exception>(() => freedoms.insert(new caFreedomInsertModel_RECON_DAL { descrip = "Condicional" })).Message);
+            Assert.Contains(freedoms.qry(), item => item.id == freedom.id);
+            Assert.Contains("ya se encuentra", Assert.Throws<Exception>(() => freedoms.insert(new caFreedomInsertModel_RECON_DAL { descrip = " Condicional" })).Message);
             Assert.Equal("ANTICIPADA", freedoms.update(new caFreedomUpdateModel_RECON_DAL { id = freedom.id, descrip = "ANTICIPADA" }).descrip);
             Assert.Contains("no encontrado", Assert.Throws<Exception>(() => freedoms.update(new caFreedomUpdateModel_RECON_DAL { id = 999, descrip = "X" })).Message);
         }
@@ -89,7 +93,7 @@ namespace RECON_BL.Tests
             Assert.Equal("SALA 2", rooms.all(1, null, "sala").Single().descrip);
             Assert.Equal("SALA 1", rooms.byId(room.id).Single().descrip);
             Assert.Equal(2, rooms.qry().Count());
-            Assert.Contains("ya se encuentra", Assert.Throws<Exception>(() => rooms.insert(new caRoomInsertModel_RECON_DAL { descrip = "Sala 2" })).Message);
+            Assert.Contains("ya se encuentra", Assert.Throws<Exception>(() => rooms.insert(new caRoomInsertModel_RECON_DAL { descrip = "Sala 2 " })).Message);
             Assert.Equal("SALA ORAL", rooms.update(new caRoomUpdateModel_RECON_DAL { id = room.id, descrip = "SALA ORAL" }).descrip);
             Assert.Contains("no encontrado", Assert.Throws<Exception>(() => rooms.update(new caRoomUpdateModel_RECON_DAL { id = 999, descrip = "X" })).Message);
         }

@@ -19,6 +19,7 @@ namespace RECON_BL.Tests
             Assert.Equal("inicio de sesión", log.byId(entry.uId.ToString()).Single().descrip);
             Assert.Contains(log.all(), item => item.uId == other.uId);
             Assert.Equal(entry.uId, log.qry(item => item.descrip.StartsWith("inicio")).Single().uId);
+            Assert.Contains(log.qry(), item => item.uId == other.uId);
         }
     }
 }

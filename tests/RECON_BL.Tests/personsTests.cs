@@ -24,13 +24,14 @@ namespace RECON_BL.Tests
             Assert.Equal(person.id, persons.all(null, null, "martinez").Single().id);
             Assert.Equal("GOMEZ", persons.byId(person.id).Single().primerApellido);
             Assert.Equal(person.id, persons.qry(qry => qry.curp == "GOMA800101HCMRRN01").Single().id);
+            Assert.Contains(persons.qry(), item => item.id == person.id);
         }
 
         [Fact]
         public void insertRefusesAKeptCurpAndOneTheRegistryLacks()
         {
             var persons = new persons_RECON_BL();
-            persons.insert(new caPersonInsertModel_RECON_DAL { curp = "LOPB900215MCMPRR02", mail = "b@correo.mx" });
+            Assert.Null(persons.insert(new caPersonInsertModel_RECON_DAL { curp = "LOPB900215MCMPRR02" }).mail);
 
             Assert.Contains("ya se encuentra registrada", Assert.Throws<Exception>(() => persons.insert(new caPersonInsertModel_RECON_DAL { curp = "lopb900215mcmprr02", mail = "c@correo.mx" })).Message);
             Assert.Equal("No se encuentra la CURP [ XXXX000000HXXXXX00 ]", Assert.Throws<Exception>(() => persons.insert(new caPersonInsertModel_RECON_DAL { curp = "XXXX000000HXXXXX00", mail = "d@correo.mx" })).Message);

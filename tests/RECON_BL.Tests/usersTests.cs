@@ -89,6 +89,8 @@ namespace RECON_BL.Tests
             Assert.Equal("listado.uno", users.caUsersById(user.id).Single().username);
             Assert.Equal(user.id, users.qry(qry => qry.username == "listado.uno").Single().id);
             Assert.Single(users.caUsersQry(qry => qry.username == "listado.dos"));
+            Assert.Contains(users.qry(), item => item.id == user.id);
+            Assert.Null(users.byId(999));
         }
 
         [Fact]
