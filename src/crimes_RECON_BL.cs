@@ -106,10 +106,10 @@ namespace RECON_BL
             // Attach runs.
             var m = caCrimesQry(qry => qry.id == item.id.Value).FirstOrDefault();
             if (m == null)
-                throw new Exception(string.Format("Registro con el id [ {0} ] no encontrado", ((Mod.keyValueCatalogBaseUpdateResponseModel_RECON_DAL)item).id));
+                throw new Exception(string.Format("Registro con el id [ {0} ] no encontrado", item.id));
             // The description is always overwritten, with no duplicate check like the one made on
             // insert.
-            m.descrip = ((Mod.keyValueCatalogBaseUpdateResponseModel_RECON_DAL)item).descrip;
+            m.descrip = item.descrip;
             m.fAct = DateTime.Now;
             dbEntitie.caCrimes.Attach(m);
             // Marking the whole entity Modified writes every column, not only the description and

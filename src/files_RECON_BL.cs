@@ -30,7 +30,7 @@ namespace RECON_BL
                 throw new Exception($"El tamaño del archivo supera el límite de 3 mb");
 
             byte[] contentFile = await file[0].ReadAsByteArrayAsync();
-            string hashFilePost = Utils.Hash.MD5(contentFile).ToString();
+            string hashFilePost = Utils.Hash.MD5(contentFile);
             if (!hashFilePost.Equals(formData["hash"]))
                 throw new Exception($"El hash especificado no corresponde con el hash del archivo recibido");
 
@@ -70,7 +70,7 @@ namespace RECON_BL
                 throw new Exception($"El tamaño del archivo supera el límite de 3 mb");
 
             //HASHmd5            
-            var hash = Utils.Hash.MD5(await file[0].ReadAsByteArrayAsync()).ToString();
+            var hash = Utils.Hash.MD5(await file[0].ReadAsByteArrayAsync());
 
             return new
             {
