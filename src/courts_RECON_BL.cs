@@ -55,27 +55,27 @@ namespace RECON_BL
 
         public RECON_DAL.Models.caCourtResponseModel_RECON_DAL insert(RECON_DAL.Models.caCourtInsertModel_RECON_DAL item)
         {
-            var oox = item.DoItWithGenerics<RECON_DAL.Models.caCourtInsertModel_RECON_DAL, caCourts>(true);
-            if (caCourtsQry(qry => qry.descrip.Equals(oox.descrip)).Any())
-                throw new Exception($"El registro [ {oox.descrip} ] ya se encuentra");
+            var court = item.DoItWithGenerics<RECON_DAL.Models.caCourtInsertModel_RECON_DAL, caCourts>(true);
+            if (caCourtsQry(qry => qry.descrip.Equals(court.descrip)).Any())
+                throw new Exception($"El registro [ {court.descrip} ] ya se encuentra");
 
-            oox.fIns = DateTime.Now;
-            dbEntitie.caCourts.Add(oox);
+            court.fIns = DateTime.Now;
+            dbEntitie.caCourts.Add(court);
             dbEntitie.SaveChanges();
-            return oox.DoItWithGenerics<caCourts, RECON_DAL.Models.caCourtResponseModel_RECON_DAL>();
+            return court.DoItWithGenerics<caCourts, RECON_DAL.Models.caCourtResponseModel_RECON_DAL>();
         }
 
         public RECON_DAL.Models.caCourtResponseModel_RECON_DAL update(RECON_DAL.Models.caCourtUpdateModel_RECON_DAL item)
         {
-            var oox = caCourtsQry(qry => qry.id == item.id.Value).FirstOrDefault();
-            if (oox == null)
+            var court = caCourtsQry(qry => qry.id == item.id.Value).FirstOrDefault();
+            if (court == null)
                 throw new Exception($"Registro con el id [ {item.id} ] no encontrado");
-            oox.descrip = item.descrip;
-            oox.fAct = DateTime.Now;
-            dbEntitie.caCourts.Attach(oox);
-            dbEntitie.Entry(oox).State = System.Data.Entity.EntityState.Modified;
+            court.descrip = item.descrip;
+            court.fAct = DateTime.Now;
+            dbEntitie.caCourts.Attach(court);
+            dbEntitie.Entry(court).State = System.Data.Entity.EntityState.Modified;
             dbEntitie.SaveChanges();
-            return oox.DoItWithGenerics<caCourts, RECON_DAL.Models.caCourtResponseModel_RECON_DAL>();
+            return court.DoItWithGenerics<caCourts, RECON_DAL.Models.caCourtResponseModel_RECON_DAL>();
         }
     }
 }

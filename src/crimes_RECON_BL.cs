@@ -104,19 +104,19 @@ namespace RECON_BL
         public Mod.caCrimeDataResponseModel_RECON_DAL update(Mod.caCrimeUpdateModel_RECON_DAL item) {
             // The record is read through the shared context, so it is already tracked before
             // Attach runs.
-            var m = caCrimesQry(qry => qry.id == item.id.Value).FirstOrDefault();
-            if (m == null)
+            var crime = caCrimesQry(qry => qry.id == item.id.Value).FirstOrDefault();
+            if (crime == null)
                 throw new Exception(string.Format("Registro con el id [ {0} ] no encontrado", item.id));
             // The description is always overwritten, with no duplicate check like the one made on
             // insert.
-            m.descrip = item.descrip;
-            m.fAct = DateTime.Now;
-            dbEntitie.caCrimes.Attach(m);
+            crime.descrip = item.descrip;
+            crime.fAct = DateTime.Now;
+            dbEntitie.caCrimes.Attach(crime);
             // Marking the whole entity Modified writes every column, not only the description and
             // date.
-            dbEntitie.Entry(m).State = System.Data.Entity.EntityState.Modified;
+            dbEntitie.Entry(crime).State = System.Data.Entity.EntityState.Modified;
             dbEntitie.SaveChanges();
-            return Utils.parseModel.DoItWithGenerics<Res.caCrimes, Mod.caCrimeDataResponseModel_RECON_DAL>(m, false);
+            return Utils.parseModel.DoItWithGenerics<Res.caCrimes, Mod.caCrimeDataResponseModel_RECON_DAL>(crime, false);
         }
     }
 }

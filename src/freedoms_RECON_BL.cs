@@ -55,27 +55,27 @@ namespace RECON_BL
 
         public RECON_DAL.Models.caFreedomResponseModel_RECON_DAL insert(RECON_DAL.Models.caFreedomInsertModel_RECON_DAL item)
         {
-            var oox = item.DoItWithGenerics<RECON_DAL.Models.caFreedomInsertModel_RECON_DAL, caFreedoms>(true);
-            if (caFreedomsQry(qry => qry.descrip.Equals(oox.descrip)).Any())
-                throw new Exception($"El registro [ {oox.descrip} ] ya se encuentra");
+            var freedom = item.DoItWithGenerics<RECON_DAL.Models.caFreedomInsertModel_RECON_DAL, caFreedoms>(true);
+            if (caFreedomsQry(qry => qry.descrip.Equals(freedom.descrip)).Any())
+                throw new Exception($"El registro [ {freedom.descrip} ] ya se encuentra");
 
-            oox.fIns = DateTime.Now;
-            dbEntitie.caFreedoms.Add(oox);
+            freedom.fIns = DateTime.Now;
+            dbEntitie.caFreedoms.Add(freedom);
             dbEntitie.SaveChanges();
-            return oox.DoItWithGenerics<caFreedoms, RECON_DAL.Models.caFreedomResponseModel_RECON_DAL>();
+            return freedom.DoItWithGenerics<caFreedoms, RECON_DAL.Models.caFreedomResponseModel_RECON_DAL>();
         }
 
         public RECON_DAL.Models.caFreedomResponseModel_RECON_DAL update(RECON_DAL.Models.caFreedomUpdateModel_RECON_DAL item)
         {
-            var oox = caFreedomsQry(qry => qry.id == item.id.Value).FirstOrDefault();
-            if (oox == null)
+            var freedom = caFreedomsQry(qry => qry.id == item.id.Value).FirstOrDefault();
+            if (freedom == null)
                 throw new Exception($"Registro con el id [ {item.id} ] no encontrado");
-            oox.descrip = item.descrip;
-            oox.fAct = DateTime.Now;
-            dbEntitie.caFreedoms.Attach(oox);
-            dbEntitie.Entry(oox).State = System.Data.Entity.EntityState.Modified;
+            freedom.descrip = item.descrip;
+            freedom.fAct = DateTime.Now;
+            dbEntitie.caFreedoms.Attach(freedom);
+            dbEntitie.Entry(freedom).State = System.Data.Entity.EntityState.Modified;
             dbEntitie.SaveChanges();
-            return oox.DoItWithGenerics<caFreedoms, RECON_DAL.Models.caFreedomResponseModel_RECON_DAL>();
+            return freedom.DoItWithGenerics<caFreedoms, RECON_DAL.Models.caFreedomResponseModel_RECON_DAL>();
         }
     }
 }

@@ -93,47 +93,47 @@ namespace RECON_BL
             )
         {
 
-            // The duplicate check and the error message both use the mapped _bl.descrip.
-            caRooms _bl = Utils.parseModel.DoItWithGenerics<caRoomInsertModel_RECON_DAL, caRooms>(item, true);
+            // The duplicate check and the error message both use the mapped room.descrip.
+            caRooms room = Utils.parseModel.DoItWithGenerics<caRoomInsertModel_RECON_DAL, caRooms>(item, true);
 
             // Any existing room with the same name blocks the insert before anything is added to
             // the context.
-            if (caRoomsQry(qry => qry.descrip.Equals(_bl.descrip)).Any())
+            if (caRoomsQry(qry => qry.descrip.Equals(room.descrip)).Any())
             {
-                throw new Exception(string.Format("El registro [ {0} ] ya se encuentra", _bl.descrip));
+                throw new Exception(string.Format("El registro [ {0} ] ya se encuentra", room.descrip));
             }
 
             // Only the creation time is set here; fAct stays whatever the mapper produced.
-            _bl.fIns = DateTime.Now;
-            dbEntitie.caRooms.Add(_bl);
+            room.fIns = DateTime.Now;
+            dbEntitie.caRooms.Add(room);
 
             dbEntitie.SaveChanges();
 
-            return Utils.parseModel.DoItWithGenerics<caRooms, caRoomResponseModel_RECON_DAL>(_bl);
+            return Utils.parseModel.DoItWithGenerics<caRooms, caRoomResponseModel_RECON_DAL>(room);
         }
 
         public caRoomResponseModel_RECON_DAL update(caRoomUpdateModel_RECON_DAL item)
         {
             // item.id.Value throws InvalidOperationException when id is null, before any lookup
             // runs.
-            caRooms _bl = caRoomsQry(qry => qry.id == item.id.Value).FirstOrDefault();
+            caRooms room = caRoomsQry(qry => qry.id == item.id.Value).FirstOrDefault();
 
-            if (_bl == null)
+            if (room == null)
             {
                 throw new Exception(string.Format("Registro con el id [ {0} ] no encontrado", item.id));
             }
 
             // Renaming does not check for duplicate names, unlike insert.
-            _bl.descrip = item.descrip;
-            _bl.fAct = DateTime.Now;
+            room.descrip = item.descrip;
+            room.fAct = DateTime.Now;
 
             // The row was loaded by this same context, so it is already tracked. Marking it
             // Modified writes every column, not just descrip and fAct.
-            dbEntitie.caRooms.Attach(_bl);
-            dbEntitie.Entry(_bl).State = EntityState.Modified;
+            dbEntitie.caRooms.Attach(room);
+            dbEntitie.Entry(room).State = EntityState.Modified;
             dbEntitie.SaveChanges();
 
-            return Utils.parseModel.DoItWithGenerics<caRooms, caRoomResponseModel_RECON_DAL>(_bl);
+            return Utils.parseModel.DoItWithGenerics<caRooms, caRoomResponseModel_RECON_DAL>(room);
         }
 
     }
