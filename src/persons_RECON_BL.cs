@@ -78,14 +78,14 @@ namespace RECON_BL {
 
             // A person is only stored when the registry returns a record for the CURP; a null
             // result stops the insert.
-            var c = new CURP().query(new CURP.queryCURPModel { curp = model.curp });
-            if (c == null)
+            var curpRecord = new CURP().query(new CURP.queryCURPModel { curp = model.curp });
+            if (curpRecord == null)
                 throw new Exception ($"No se encuentra la CURP [ {model.curp} ]");
             // Names always come from the registry result, replacing whatever names the request
             // sent.
-            model.primerApellido = c.apellido1;
-            model.segundoApellido = c.apellido2;
-            model.nombres = c.nombres;
+            model.primerApellido = curpRecord.apellido1;
+            model.segundoApellido = curpRecord.apellido2;
+            model.nombres = curpRecord.nombres;
             // Mail is lower-cased on insert; a person may have none.
             model.mail = model.mail?.ToLower();
             model.fIns = DateTime.Now;
