@@ -72,37 +72,37 @@ namespace RECON_BL
 
         public caUserResponseModel_RECON_DAL byId(int id)
         {
-            var qry = caUsersById(id).FirstOrDefault();
-            if (qry == null)
+            var user = caUsersById(id).FirstOrDefault();
+            if (user == null)
             {
                 return null;
             }
             var model = new caUserResponseModel_RECON_DAL
             {
-                id = qry.id,
-                fIns = qry.fIns,
-                fAct = qry.fAct,
-                active = qry.active,
-                idDepto = qry.idDepto,
-                username = qry.username,
+                id = user.id,
+                fIns = user.fIns,
+                fAct = user.fAct,
+                active = user.active,
+                idDepto = user.idDepto,
+                username = user.username,
                 person = new caPersonResponseModel_RECON_DAL
                 {
-                    id = qry.caPersons.id,
-                    fIns = qry.caPersons.fIns,
-                    fAct = qry.caPersons.fAct,
-                    noCtrl = qry.caPersons.noCtrl,
-                    curp = qry.caPersons.curp,
-                    primerApellido = qry.caPersons.primerApellido,
-                    segundoApellido = qry.caPersons.segundoApellido,
-                    nombres = qry.caPersons.nombres,
-                    tel = qry.caPersons.tel,
-                    cel = qry.caPersons.cel,
-                    mail = qry.caPersons.mail
+                    id = user.caPersons.id,
+                    fIns = user.caPersons.fIns,
+                    fAct = user.caPersons.fAct,
+                    noCtrl = user.caPersons.noCtrl,
+                    curp = user.caPersons.curp,
+                    primerApellido = user.caPersons.primerApellido,
+                    segundoApellido = user.caPersons.segundoApellido,
+                    nombres = user.caPersons.nombres,
+                    tel = user.caPersons.tel,
+                    cel = user.caPersons.cel,
+                    mail = user.caPersons.mail
                 },
                 roles = new List<rolesModel_RECON_DAL>()
             };
 
-            foreach (var roles in qry.reUserRoles)
+            foreach (var roles in user.reUserRoles)
             {
                 model.roles.Add(new rolesModel_RECON_DAL
                 {
@@ -189,11 +189,8 @@ namespace RECON_BL
 
         public caUserResponseModel_RECON_DAL update(caUserUpdateModel_RECON_DAL item)
         {
-            Expression<Func<caUsers, bool>> filter = qry => qry.id == item.id.Value;
-            int? skip = null, take = null;
-
-            var model = caUsersQry(filter, skip, take).FirstOrDefault();
-            bool ban = false;
+            var model = caUsersQry(qry => qry.id == item.id.Value).FirstOrDefault();
+            bool isMod = false;
 
             if (model == null)
             {
@@ -203,22 +200,22 @@ namespace RECON_BL
             if (item.active != null)
             {
                 model.active = item.active.Value;
-                ban = true;
+                isMod = true;
             }
             if (item.idPerson != null)
             {
                 model.idPerson = item.idPerson.Value;
-                ban = true;
+                isMod = true;
             }
             if (item.idDepto != null)
             {
                 model.idDepto = item.idDepto.Value;
-                ban = true;
+                isMod = true;
             }
             if (!String.IsNullOrEmpty(item.password))
             {
                 model.password = StringCipher.Encrypt(item.password, Properties.Settings.Default.pwdCipherPassPrhase);
-                ban = true;
+                isMod = true;
             }
 
             if (item.idRoles != null)
@@ -235,9 +232,9 @@ namespace RECON_BL
                         idRole = roleId
                     });
                 }
-                ban = true;
+                isMod = true;
             }
-            if (!ban)
+            if (!isMod)
             {
                 throw new Exception("Sin información suficiente en la petición para modificar el registro");
             }
